@@ -1,0 +1,82 @@
+namespace LorveTec
+{
+    /// <summary>
+    /// The GUID must equal the native interface's IID or the cast to this interface fails.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDual | global::System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [global::System.Runtime.InteropServices.GuidAttribute("48CF4DDC-D42B-4C55-812F-327770CC2AE0")]
+    public interface IKTSOSInfoControl
+    {
+
+        /// <summary>
+        /// The dispatch id must match the control's own id for this method, because late-bound
+        /// calls are routed by it.
+        /// </summary>
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
+        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void GetOSInfo([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string strOSInfo);
+    }
+
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | global::System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
+    [global::System.Runtime.InteropServices.GuidAttribute("2DB7AB77-DFF5-4050-BF8F-0143DFB9C207")]
+    [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("LorveTec._IKTSOSInfoControlEvents\0\0")]
+    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public class KTSOSInfoControlClass : global::LorveTec.IKTSOSInfoControl, global::LorveTec.KTSOSInfoControl, global::LorveTec._IKTSOSInfoControlEvents_Event
+    {
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
+        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern void GetOSInfo([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string strOSInfo);
+    }
+
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public sealed class _IKTSOSInfoControlEvents_SinkHelper : global::LorveTec._IKTSOSInfoControlEvents
+    {
+        /// <summary>
+        /// Holds the cookie a connection point returns when the sink is connected, which is needed
+        /// again to disconnect it; 0 means not connected yet.
+        /// </summary>
+        public int m_dwCookie;
+
+        internal _IKTSOSInfoControlEvents_SinkHelper()
+        {
+            this.m_dwCookie = 0;
+        }
+    }
+
+    internal sealed partial class _IKTSOSInfoControlEvents_EventProvider : global::LorveTec._IKTSOSInfoControlEvents_Event, global::System.IDisposable
+    {
+        private global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private global::System.Collections.ArrayList m_aEventSinkHelpers;
+        private global::System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+        private void Init()
+        {
+            global::System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            // The 16 bytes are the event interface's IID in Guid byte order; changing any byte
+            // makes the lookup find a different connection point or none.
+            global::System.Guid tmp2 = new global::System.Guid(new byte[] { 181, 108, 129, 149, 186, 84, 108, 73, 176, 10, 101, 19, 82, 130, 3, 52 });
+            // A failing HRESULT from FindConnectionPoint surfaces as an exception, so Init does
+            // not complete when the control exposes no such event source.
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
+            this.m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            this.m_aEventSinkHelpers = new global::System.Collections.ArrayList();
+        }
+
+        public _IKTSOSInfoControlEvents_EventProvider(object container)
+        {
+            // The cast throws InvalidCastException when the object is not a connection point
+            // container; the connection point itself is looked up later in Init.
+            this.m_ConnectionPointContainer = (global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
+        }
+
+        public void Dispose()
+        {
+            this.Finalize();
+            global::System.GC.SuppressFinalize(this);
+        }
+    }
+}
