@@ -9,6 +9,15 @@ namespace LorveTec
     public interface IKTSOSInfoControl
     {
 
+        [global::System.Runtime.InteropServices.DispIdAttribute(-500)]
+        bool AutoSize
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            set;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+
         /// <summary>
         /// The dispatch id must match the control's own id for this method, because late-bound
         /// calls are routed by it.
@@ -19,12 +28,40 @@ namespace LorveTec
     }
 
     [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.GuidAttribute("48CF4DDC-D42B-4C55-812F-327770CC2AE0")]
+    [global::System.Runtime.InteropServices.CoClassAttribute(typeof(global::LorveTec.KTSOSInfoControlClass))]
+    public interface KTSOSInfoControl : global::LorveTec.IKTSOSInfoControl, global::LorveTec._IKTSOSInfoControlEvents_Event
+    {
+    }
+
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.GuidAttribute("95816CB5-54BA-496C-B00A-651352820334")]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _IKTSOSInfoControlEvents
+    {
+    }
+
+    [global::System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(global::LorveTec._IKTSOSInfoControlEvents), typeof(global::LorveTec._IKTSOSInfoControlEvents_EventProvider))]
+    public interface _IKTSOSInfoControlEvents_Event
+    {
+    }
+
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | global::System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [global::System.Runtime.InteropServices.GuidAttribute("2DB7AB77-DFF5-4050-BF8F-0143DFB9C207")]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("LorveTec._IKTSOSInfoControlEvents\0\0")]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class KTSOSInfoControlClass : global::LorveTec.IKTSOSInfoControl, global::LorveTec.KTSOSInfoControl, global::LorveTec._IKTSOSInfoControlEvents_Event
     {
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(-500)]
+        public virtual extern bool AutoSize
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            set;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
 
         [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -77,6 +114,21 @@ namespace LorveTec
         {
             this.Finalize();
             global::System.GC.SuppressFinalize(this);
+        }
+
+        public void Finalize()
+        {
+            lock (this)
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (global::LorveTec._IKTSOSInfoControlEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    global::System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
         }
     }
 }
