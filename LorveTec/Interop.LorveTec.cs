@@ -92,14 +92,12 @@ namespace LorveTec
 
         private void Init()
         {
-            global::System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
             // The 16 bytes are the event interface's IID in Guid byte order; changing any byte
             // makes the lookup find a different connection point or none.
-            global::System.Guid tmp2 = new global::System.Guid(new byte[] { 181, 108, 129, 149, 186, 84, 108, 73, 176, 10, 101, 19, 82, 130, 3, 52 });
+            global::System.Guid eventsIid = new global::System.Guid(new byte[] { 181, 108, 129, 149, 186, 84, 108, 73, 176, 10, 101, 19, 82, 130, 3, 52 });
             // A failing HRESULT from FindConnectionPoint surfaces as an exception, so Init does
             // not complete when the control exposes no such event source.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            this.m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsIid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new global::System.Collections.ArrayList();
         }
 
